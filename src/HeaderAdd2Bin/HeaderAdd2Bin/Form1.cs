@@ -44,7 +44,7 @@ namespace Hex2BinUtil
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 //assigning the input file path to the text box
-                inputFile.Text = openFileDialog1.FileName.ToString();
+                inputFile.Text = openFileDialog1.FileName;
                 inputFile.Show();
 
 
@@ -103,7 +103,7 @@ namespace Hex2BinUtil
             for (i = 0; i < (imagedata.Length); i++)
             {
                 
-                checksum = checksum + (int)imagedata[i];
+                checksum = checksum + imagedata[i];
             }
             checksum = ~checksum + 1;
             checksum = checksum & 0xFFFF;
@@ -155,7 +155,7 @@ namespace Hex2BinUtil
         {
             int checksum = 0;
             int size = imagedata.Length;
-            int count = (int)size / 32;
+            int count = size / 32;
             int remaining = size - (count * 32);
             byte[] value = new byte[32];
             for (int i = 0; i < count; i++)
@@ -398,12 +398,12 @@ namespace Hex2BinUtil
        public void ota_crc_calc_update(int count, byte[] ptr)
         {
             for (int cnt = 0; cnt < count; cnt++)
-                CRC_Value = (ushort)SLIP_UPDATE_CRC(CRC_Value, ptr[cnt]);
+                CRC_Value = SLIP_UPDATE_CRC(CRC_Value, ptr[cnt]);
         }
 
         public ushort ota_crc_calc_finish()
         {
-            CRC_Value = (ushort)SLIP_FINISH_CRC(CRC_Value);
+            CRC_Value = SLIP_FINISH_CRC(CRC_Value);
 
             ushort new_val = CRC_Value;
             CRC_Value = 0xFFFF;
