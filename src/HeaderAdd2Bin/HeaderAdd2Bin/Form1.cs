@@ -90,9 +90,6 @@ namespace Hex2BinUtil
             int i;
            
             byte[] header = new byte[32];
-            string checksum_str = string.Empty;
-
-            var arrLen = 32;
             
             count =  size / 32;
         
@@ -120,7 +117,7 @@ namespace Hex2BinUtil
 
             int value2 = ota_crc_calc_finish();
 
-            for(i = 0; i < arrLen; i++)
+            for(i = 0; i < header.Length; i++)
             {
                 header[i] = 0;                         
             }
