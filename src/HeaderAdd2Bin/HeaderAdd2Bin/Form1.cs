@@ -35,7 +35,7 @@ namespace Hex2BinUtil
         //read a file from the system 
         private void inFile_Click(object sender, EventArgs e)
         {
-            string FileContent = string.Empty;
+            string FilePath = string.Empty;
 
             openFileDialog1.Filter = "Binary Files (*.bin)|*.BIN|all files(*.*)| *.*";
             openFileDialog1.RestoreDirectory = true;
@@ -55,20 +55,20 @@ namespace Hex2BinUtil
             fs.Close();
 
                 //read the text from the input file
-                FileContent = inputFile.Text;
-               string ConvertedContent =  File.ReadAllText(FileContent);
+                FilePath = inputFile.Text;
+               string ConvertedContent =  File.ReadAllText(FilePath);
 
                //Determine the output file path from input file path
-                FileContent = inputFile.Text;
-                FileContent = Path.Combine(Path.GetDirectoryName(FileContent), Path.GetFileNameWithoutExtension(FileContent));
-                FileContent += "_out.bin";
+                FilePath = inputFile.Text;
+                FilePath = Path.Combine(Path.GetDirectoryName(FilePath), Path.GetFileNameWithoutExtension(FilePath));
+                FilePath += "_out.bin";
 
                 //assigning the output file path to the text box]
-                outputFile.Text = FileContent;
+                outputFile.Text = FilePath;
                 outputFile.Show();
 
                 //create file to write the converted file into
-                FileStream OutFile = System.IO.File.Create(FileContent);
+                FileStream OutFile = System.IO.File.Create(FilePath);
 
                 //declare the output file for writing
                 bw = new BinaryWriter(OutFile);
@@ -115,7 +115,7 @@ namespace Hex2BinUtil
             Buffer.BlockCopy(imagedata, 32 * count, value, 0, remaining);
             ota_crc_calc_update(remaining, value);
 
-            int value2 = ota_crc_calc_finish();
+            int crc = ota_crc_calc_finish();
 
             for(i = 0; i < header.Length; i++)
             {
@@ -136,8 +136,8 @@ namespace Hex2BinUtil
             header[12] = 0x02;
             header[13] = 0x00;
 
-            header[15] = (byte)(value2 >> 8 & 255);
-            header[14] = (byte)(value2 & 255);
+            header[15] = (byte)(crc >> 8 & 255);
+            header[14] = (byte)(crc & 255);
           
             header[16] = 0x4D; //M
             header[17] = 0x43; //'C'
@@ -216,7 +216,7 @@ namespace Hex2BinUtil
             byte[] image = new byte[FileContent.Length];
  
 
-            int chcecksum = 0;
+            int checksum = 0;
             string ImageTrackingText = "IMAGESTART : " + File_size.ToString("X") + "PIC32START";
             char new_data = '\n';
 
@@ -251,8 +251,8 @@ namespace Hex2BinUtil
                  bw.Write(check_sum);
             }
             //Calculate checksum
-            chcecksum = ota_crc_calc_finish();
-            checksum_str(chcecksum);
+            checksum = ota_crc_calc_finish();
+            checksum_str(checksum);
             ImageTrackingText = "IMAGEEND ";
             buffer = Encoding.UTF8.GetBytes(ImageTrackingText);
 
