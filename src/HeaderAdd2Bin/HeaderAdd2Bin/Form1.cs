@@ -299,15 +299,15 @@ namespace Hex2BinUtil
         {
             if (Checksum < 15)
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 15) && (Checksum < 255))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 255) && (Checksum < 4095))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else
             {
@@ -321,31 +321,31 @@ namespace Hex2BinUtil
         {
             if (Checksum < 15)
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 15) && (Checksum < 255))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 255) && (Checksum < 4095))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 4095) && (Checksum < 65535))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 65535) && (Checksum < 1048575))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 1048575) && (Checksum < 16777215))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else if ((Checksum > 16777215) && (Checksum < 268435455))
             {
-                chksum_str = 0.ToString() + Checksum.ToString("X");
+                chksum_str = "0" + Checksum.ToString("X");
             }
             else
             {
